@@ -1,4 +1,4 @@
-// Does the host's part; each stdin line is a frame of one second: i holds I, hit or extra is a star hit on the rival, rival its hit on the star.
+// Does the host's part; each stdin line is a one-second frame: i holds I, hit or extra is a star hit on the rival, rival its hit on the star.
 using System;
 using UnityEngine;
 

@@ -136,7 +136,7 @@ public class Main : BaseUnityPlugin
                 // Random.Range with ints excludes the upper bound, so the index is always valid,
                 // and removing the picked entry keeps any part from being chosen twice. A
                 // LimbCount of zero or less removes nothing.
-                for (int i = 0; i < Mathf.Min(LimbCount.Value, availableParts.Count); i++)
+                for (int i = 0, limbs = Mathf.Min(LimbCount.Value, availableParts.Count); i < limbs; i++)
                 {
                     int randomIndex = Random.Range(0, availableParts.Count);
                     int partToRemove = availableParts[randomIndex];

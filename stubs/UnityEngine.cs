@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: only what the plug-in calls; the host sets the keys and times.
+// Stand-in for the Unity engine: only what the plug-in calls.
 using System;
 using System.Collections.Generic;
 using System.Reflection;

@@ -52,6 +52,13 @@ public class MainTests
         Main.InstantDeath.Value = false;
         Main.Injury.Value = Main.RemoveLimbs.Value = true;
         Assert.Equal((0f, 0, 0, 0), (target.HLGALFAGDGC, target.PGJEOKAEPCL, target.EMDMDLNJFKP.injuryTime, target.lostParts.Count));
+        Main.LimbCount.Value = 13;
+        DFOGOCNBECG all = new(), none = new();
+        star.DIIMPIPKAFK(all);
+        Main.LimbCount.Value = 0;
+        star.DIIMPIPKAFK(none);
+        Main.LimbCount.Value = 2;
+        Assert.Equal((13, 0), (all.lostParts.Distinct().Count(), none.lostParts.Count));
     }
 
     [Fact]
